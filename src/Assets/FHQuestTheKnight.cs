@@ -1,0 +1,19 @@
+// * *  * Quest: False Hood * *  *  *  ----------------------------
+
+using UnityEngine;
+
+public class FHQuestTheKnight : MonoBehaviour {
+
+
+
+
+
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyAttackPowerHolder : MonoBehaviour
+{
+    public int pow;
+}

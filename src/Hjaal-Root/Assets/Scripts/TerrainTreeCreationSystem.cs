@@ -1,0 +1,18 @@
+using UnityEngine;
+ 
+[RequireComponent(typeof(Terrain))]
+public class TerrainTreeCreationSystem : MonoBehaviour
+{
+    public GameObject[] TreePrototypes;
+    void Awake()
+    {
+        TerrainData _terrainData = GetComponent<Terrain>().terrainData;
+        for (int i = 0; i < _terrainData.treeInstances.Length; i++)
+        {
+            TreeInstance _treeInstance = _terrainData.treeInstances[i];
+            GameObject _tree = Instantiate(TreePrototypes[_treeInstance.prototypeIndex], _treeInstance.position, transform.rotation);
+            _tree.transform.localScale = new Vector3(_treeInstance.widthScale, _treeInstance.heightScale, _treeInstance.widthScale);
+        }
+        _terrainData.treeInstances = new TreeInstance[0];
+    }
+}
