@@ -275,6 +275,12 @@ public class DialogueScriptOperator : MonoBehaviour {
 				gameObject.GetComponent<QuestOperator> ().quest6progress = 3;
 			}
 		}
+		if (questID == 7) {
+			questProg = gameObject.GetComponent<QuestOperator> ().quest7progress;
+			if (questProg == 0) {
+				gameObject.GetComponent<QuestOperator> ().quest7progress = 1;
+			}
+		}
 		if (questID == 8) {
 			questProg = gameObject.GetComponent<QuestOperator> ().quest8progress;
 			bool isW = NPC.GetComponent<StubNecroArmor> ().isWanderer;

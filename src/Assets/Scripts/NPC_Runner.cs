@@ -532,6 +532,8 @@ public class NPC_Runner : MonoBehaviour {
     public void Save()
     {
         PlayerPrefs.SetInt("id" + this.gameObject.name, id);
+        PlayerPrefs.SetFloat("deadTime" + this.gameObject.name, deadTime);
+        PlayerPrefs.SetFloat("resetTime" + this.gameObject.name, resetTime);
         if (id != 0)
         {
             hp = currentNPC.GetComponent<Enemy_Script>().hp;

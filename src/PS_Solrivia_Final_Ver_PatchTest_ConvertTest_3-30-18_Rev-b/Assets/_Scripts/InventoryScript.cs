@@ -426,6 +426,11 @@ public class InventoryScript : MonoBehaviour {
 			item2 = weaponEquipID + 10;
 			weaponEquipID = temp - 10;
 		}
+		else if(item2 < 0 && item2 >= -10){
+			temp = item2;
+			item2 = helm * -1;
+			helm =  temp * -1;
+		}
 		else if(item2 < -10 && item2 >= -20){
 			temp = item2;
 			item2 = (chestPlate + 10) * -1;
@@ -462,6 +467,11 @@ public class InventoryScript : MonoBehaviour {
 			temp = item3;
 			item3 = weaponEquipID + 10;
 			weaponEquipID = temp - 10;
+		}
+		else if(item3 < 0 && item3 >= -10){
+			temp = item3;
+			item3 = helm * -1;
+			helm =  temp * -1;
 		}
 		else if(item3 < -10 && item3 >= -20){
 			temp = item3;
@@ -500,6 +510,11 @@ public class InventoryScript : MonoBehaviour {
 			item4 = weaponEquipID + 10;
 			weaponEquipID = temp - 10;
 		}
+		else if(item4 < 0 && item4 >= -10){
+			temp = item4;
+			item4 = helm * -1;
+			helm =  temp * -1;
+		}
 		else if(item4 < -10 && item4 >= -20){
 			temp = item4;
 			item4 = (chestPlate + 10) * -1;
@@ -537,6 +552,11 @@ public class InventoryScript : MonoBehaviour {
 			temp = item5;
 			item5 = weaponEquipID + 10;
 			weaponEquipID = temp - 10;
+		}
+		else if(item5 < 0 && item5 >= -10){
+			temp = item5;
+			item5 = helm * -1;
+			helm =  temp * -1;
 		}
 		else if(item5 < -10 && item5 >= -20){
 			temp = item5;

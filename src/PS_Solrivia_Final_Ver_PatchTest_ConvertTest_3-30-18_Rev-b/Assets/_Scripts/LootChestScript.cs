@@ -55,6 +55,7 @@ public class LootChestScript : MonoBehaviour {
 
 	public void Save(){
 		PlayerPrefs.SetInt("loot" + name, loot);
+		PlayerPrefs.SetInt("hasLoot" + name, hasLoot);
 		PlayerPrefs.SetFloat("timer" + name, timer);
 	}
 	
