@@ -92,6 +92,7 @@ public static class Scenes
         // The player's rig
         GameObject player = Obj("PLAYER");
         player.tag = "Player";
+        player.AddComponent<Collider>();
         PlayerScript ps = player.AddComponent<PlayerScript>();
         InventoryScript inv = player.AddComponent<InventoryScript>();
         QuestOperator quests = player.AddComponent<QuestOperator>();
@@ -268,7 +269,10 @@ public static class Scenes
         runner.skeleton = Enemy("Skeleton", prefabs, 0f, 0f, 0f, 15, 4, 8, 5, 8, "Skull", true).gameObject;
         runner.vampire = Enemy("Vampire", prefabs, 0f, 0f, 0f, 25, 6, 15, 10, 8, "Skull", false).gameObject;
         runner.ghost = Enemy("Ghost", prefabs, 0f, 0f, 0f, 20, 5, 12, 8, 8, "Skull", false).gameObject;
-        runner.orc = Enemy("Orc", prefabs, 0f, 0f, 0f, 30, 6, 15, 12, 9, "Ingot", false).gameObject;
+        Enemy_Script orc = Enemy("Orc", prefabs, 0f, 0f, 0f, 30, 6, 15, 12, 9, "Ingot", false);
+        orc.resistEnch = 9;
+        orc.weakEnch = 8;
+        runner.orc = orc.gameObject;
         Enemy_Script yeti = Enemy("Yeti", prefabs, 0f, 0f, 0f, 50, 8, 25, 20, 8, "Skull", false);
         yeti.resistEnch = 2;
         yeti.weakEnch = 1;
@@ -289,9 +293,9 @@ public static class Scenes
         runner.faraKnight = Enemy("Fara Knight", prefabs, 0f, 0f, 0f, 80, 12, 60, 80, 9, "Ingot", false).gameObject;
         runner.cryptKeeper = Enemy("Crypt Keeper", prefabs, 0f, 0f, 0f, 60, 10, 40, 40, 8, "Skull", false).gameObject;
         runner.fishMan = Enemy("Fish Man", prefabs, 0f, 0f, 0f, 20, 5, 10, 8, 7, "Shark Tooth", false).gameObject;
-        runner.lifeElemental = Enemy("Life Elemental", prefabs, 0f, 0f, 0f, 60, 9, 40, 30, 2, "Magic Dust", false).gameObject;
-        NPC_Runner second = Spawner(" (2)", player, 160f, 0f, -150f, 10);
-        second.rat = runner.rat;
+        runner.lifeElemental = Enemy("Life Elemental", prefabs, 0f, 0f, 0f, 60, 9, 40, 30, 2, "Magic Dust", true).gameObject;
+        Spawner(" (2)", player, 160f, 0f, -150f, 10).rat = runner.rat;
+        Spawner(" (3)", player, 170f, 0f, -150f, 13).lifeElemental = runner.lifeElemental;
 
         // Quest givers
         QuestVeriGhost veri = Npc("Veri", player, -24.758f, -18.77f, -206f, 1, 4, "Can I help you?", "A g-ghoul haunts the graveyard west of here. Banish it!").AddComponent<QuestVeriGhost>();
@@ -495,6 +499,7 @@ public static class Scenes
         for (int i = 0; i < 6; i++)
         {
             frames[i] = Hidden(Obj(name + " " + i, cam, 0.3f, -0.2f, 0.6f));
+            frames[i].transform.localScale = new Vector3(0.1f, 0.1f, 0.8f);
             frames[i].tag = tag;
             frames[i].AddComponent<Collider>();
             WeaponStatScript stats = frames[i].AddComponent<WeaponStatScript>();

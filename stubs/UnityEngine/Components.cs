@@ -51,8 +51,7 @@ namespace UnityEngine
 
     public enum ParticleSystemStopBehavior
     {
-        StopEmittingAndClear,
-        StopEmitting
+        StopEmittingAndClear
     }
 
     public class ParticleSystem : Component
@@ -74,7 +73,6 @@ namespace UnityEngine
     // A box at the object's position, as large as its scale.
     public class Collider : Component
     {
-        public bool enabled = true;
     }
 
     public class Collision
@@ -148,7 +146,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Transform transform;
-        public Vector3 point;
         public float distance;
     }
 
@@ -168,7 +165,7 @@ namespace UnityEngine
             foreach (GameObject go in GameObject.all)
             {
                 Collider c = go.GetComponent<Collider>();
-                if (c == null || !c.enabled || !go.activeInHierarchy) continue;
+                if (c == null || !go.activeInHierarchy) continue;
                 float entry = float.MinValue;
                 float exit = float.MaxValue;
                 for (int i = 0; i < 3; i++)
@@ -192,7 +189,6 @@ namespace UnityEngine
                 {
                     hitInfo.transform = go.transform;
                     hitInfo.distance = entry;
-                    hitInfo.point = ray.origin + ray.direction * entry;
                 }
             }
             return hitInfo.transform != null;

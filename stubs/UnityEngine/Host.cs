@@ -55,6 +55,7 @@ namespace UnityEngine
             SceneManager.LoadScene(null);
             SceneManager.activeScene = null;
             quit = false;
+            frameTime = 0.02f;
             Time.timeScale = 1f;
             Time.time = 0f;
             Input.Clear();

@@ -72,7 +72,7 @@ namespace UnityEngine
         }
 
         public bool activeSelf { get { return self; } }
-        public bool active { get { return self; } set { self = value; } }
+        public bool active { get { return self; } }
         public bool activeInHierarchy { get { return self && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
         public void SetActive(bool value) { self = value; }
