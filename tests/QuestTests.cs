@@ -176,7 +176,7 @@ public class QuestTests : Game
     }
 
     [Fact]
-    public void Quest10RentingARoom_ten_gold_opens_the_bed_which_speeds_time_and_slows_the_player_for_360_seconds()
+    public void Quest10RentingARoom_ten_gold_opens_the_bed_which_speeds_time_and_slows_the_player_for_360_seconds_across_a_load()
     {
         NewGame();
         Inventory.gold = 5;
@@ -198,9 +198,15 @@ public class QuestTests : Game
         Find("Bed").SendMessage("OnCollisionExit", lying);
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Player.bedCheck);
-        Find("Innkeeper").GetComponent<StubRentingRoomRedstone>().timer = 359.99f;
-        Host.Run(2);
+        Find("Innkeeper").GetComponent<StubRentingRoomRedstone>().timer = 300f;
+        Host.Run(1);
+        SaveAndLoad();
+        Assert.Equal(1, Quests.quest10progress);
+        Assert.InRange(Find("Innkeeper").GetComponent<StubRentingRoomRedstone>().timer, 300f, 301f);
+        Host.frameTime = 30f;
+        Host.Run(3);
         Assert.Equal(0, Quests.quest10progress);
+        Assert.Equal(0f, Quests.bedResetTime);
         Assert.Null(Find("Bed"));
     }
 

@@ -10,6 +10,7 @@ public class StubRentingRoomRedstone : MonoBehaviour
     void Start()
     {
         player = GameObject.Find("PLAYER");
+        timer = player.GetComponent<QuestOperator>().bedResetTime;
     }
 
     // Update is called once per frame
@@ -27,6 +28,7 @@ public class StubRentingRoomRedstone : MonoBehaviour
                 timer = 0;
                 player.GetComponent<QuestOperator>().quest10progress = 0;
             }
+            player.GetComponent<QuestOperator>().bedResetTime = timer;
         }
         else 
         {
