@@ -102,8 +102,8 @@ public static class Scenes
         body.AddComponent<Animator>();
         body.AddComponent<AnimationControlScript>();
 
+        // Untagged: the scripts find it by its name; Camera.main is the map camera while the map is shown.
         GameObject cam = Obj("Main Camera", player, 0f, 0.8f, 0f);
-        cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         AttackScript attack = cam.AddComponent<AttackScript>();
         attack.weaponFrame = new GameObject[6];
@@ -211,16 +211,19 @@ public static class Scenes
         pause.pgTwo = Hidden(Obj("InventoryPageTwo", menu));
         for (int i = 1; i <= 20; i++) Slot(i, i <= 10 ? menu : pause.pgTwo);
         pause.arialCam = Hidden(Obj("MapCamera", null, 0f, 150f, 0f));
+        pause.arialCam.tag = "MainCamera";
+        pause.arialCam.transform.eulerAngles = new Vector3(90f, 0f, 0f);
         pause.arialCam.AddComponent<Camera>();
-        pause.arialCam.AddComponent<MapIconNamer>();
         Placer mapPlacer = pause.arialCam.AddComponent<Placer>();
         mapPlacer.player = player;
         mapPlacer.setHeight = 150f;
+        pause.arialCam.AddComponent<MapIconNamer>();
         Placer iconPlacer = Obj("PlayerMapIcon").AddComponent<Placer>();
         iconPlacer.player = player;
         iconPlacer.wantAbovePlayer = true;
-        Icon("Redstone Icon", 0f, 40f, -60f);
-        Icon("Stonemire Icon", 700f, 40f, -500f);
+        // Over their places, within the 100 of MapIconNamer's ray from the map camera.
+        Icon("Redstone Icon", 0f, 60f, -55f);
+        Icon("Stonemire Icon", 700f, 60f, -495f);
         Obj("Redstone", null, 0f, 0f, -55f);
         Obj("Stonemire", null, 700f, 0f, -495f);
 

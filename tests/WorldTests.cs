@@ -261,12 +261,17 @@ public class WorldTests : Game
     }
 
     [Fact]
-    public void MapIconNames_the_name_under_the_mouse_is_printed()
+    public void MapIconNames_with_the_map_open_the_icon_under_the_mouse_is_printed()
     {
         NewGame();
-        Place(0f, 39.2f, -80f);
+        Reach("Redstone");
         Input.mousePosition = new Vector3(960f, 540f, 0f);
         Input.PressKey(KeyCode.M);
         Assert.Contains("hit Redstone Icon", Printed(() => Host.Run(2)));
+        Input.mousePosition = new Vector3(1500f, 540f, 0f);
+        Assert.DoesNotContain("hit", Printed(() => Host.Run(1)));
+        Input.PressKey(KeyCode.N);
+        Host.Run(1);
+        Assert.Null(Find("MapCamera"));
     }
 }
