@@ -217,6 +217,7 @@ public static class Scenes
         Placer mapPlacer = pause.arialCam.AddComponent<Placer>();
         mapPlacer.player = player;
         mapPlacer.setHeight = 150f;
+        // After the Placer, so that the namer's ray starts over the player on the map's first frame.
         pause.arialCam.AddComponent<MapIconNamer>();
         Placer iconPlacer = Obj("PlayerMapIcon").AddComponent<Placer>();
         iconPlacer.player = player;
