@@ -11,6 +11,9 @@ public static class Scenes
     public static string[] Races = { "Human", "Dwarf", "High Elf", "Sea Elf", "Orc", "Bragasil", "Frostmere", "Aetherian", "Dethrian", "Goblin" };
     public static string[] Classes = { "Adventurer", "Barbarian", "Paladin", "Mage", "Sneak", "Archer" };
 
+    // The terrain's data is an asset of the project: every load of MainGame uses the same one.
+    static TerrainData land = Land();
+
     // Loads the scene and runs its first frame.
     public static void Open(string scene)
     {
@@ -418,11 +421,18 @@ public static class Scenes
         Obj("Signpost", null, 5f, 0f, -50f).AddComponent<LOOKAT>();
         GameObject arm = Obj("StatueArm", null, -5f, 0f, -50f);
         arm.AddComponent<SetAnimation>().elbow = Obj("StatueElbow", arm);
-        GameObject terrain = Obj("Terrain");
+        GameObject terrain = Obj("Terrain", null, -50f, 0f, -50f);
         terrain.AddComponent<TerrainTreeCreationSystem>().TreePrototypes = new GameObject[] { Obj("Pine", prefabs), Obj("Oak", prefabs) };
-        TerrainData land = new TerrainData();
-        land.treeInstances = new TreeInstance[] { Tree(-10f, 0f, -30f, 0, 1.2f, 1.5f), Tree(-20f, 0f, -30f, 1, 1f, 0.8f) };
         terrain.GetComponent<Terrain>().terrainData = land;
+    }
+
+    // Trees stand at places from 0 to 1 across the terrain's size.
+    static TerrainData Land()
+    {
+        TerrainData data = new TerrainData();
+        data.size = new Vector3(80f, 30f, 80f);
+        data.treeInstances = new TreeInstance[] { Tree(0.5f, 0f, 0.25f, 0, 1.2f, 1.5f), Tree(0.375f, 0f, 0.25f, 1, 1f, 0.8f) };
+        return data;
     }
 
     static GameObject Obj(string name, GameObject parent = null, float x = 0f, float y = 0f, float z = 0f)

@@ -69,7 +69,7 @@ public class DialogueTests : Game
     public void Shops_refuse_a_purchase_without_enough_gold()
     {
         NewGame();
-        Inventory.gold = 20;
+        Inventory.gold = 26;
         TalkTo("Shopkeeper");
         Talk.sTwo();
         Talk.BuyItem();
@@ -77,7 +77,7 @@ public class DialogueTests : Game
         Talk.BuyItem1();
         Assert.Equal(0, Inventory.items[0]);
         Assert.Equal(0, Inventory.item1);
-        Assert.Equal(20, Inventory.gold);
+        Assert.Equal(26, Inventory.gold);
     }
 
     [Fact]

@@ -29,10 +29,11 @@ public class EnemyTests : Game
         Host.Run(200);
         Assert.Equal(" ", Text("EnemyNameDisplay"));
         Player.luck = 200;
+        Inventory.item1 = 3;
         Kill(orc);
         Assert.Null(Find("Orc(Clone)"));
-        Assert.InRange(Player.xp, 14, 15);
-        Assert.InRange(Inventory.gold, 11, 12);
+        Assert.InRange(Player.xp, 14, 16);
+        Assert.InRange(Inventory.gold, 11, 13);
         Assert.Equal(9, Inventory.items[0]);
         Assert.Equal("Ingot", Inventory.itemsName[0]);
     }

@@ -24,10 +24,14 @@ public class InventoryTests : Game
         Put(4, -24, "Mithril Greaves", 0, 0, 70);
         Put(5, -33, "Lightning Crystal", 0, 0, 60);
         Player.hp = 4;
+        Inventory.UseItem();
         Inventory.sOne();
         Inventory.UseItem();
         Assert.Equal(9, Player.hp);
         Assert.Equal(0, Inventory.items[0]);
+        Inventory.sOne();
+        Inventory.UseItem();
+        Assert.Equal(9, Player.hp);
         Inventory.sTwo();
         Inventory.UseItem();
         Assert.Equal(9, Inventory.weaponEquipID);
@@ -36,6 +40,8 @@ public class InventoryTests : Game
         Assert.Equal(35, Inventory.itemsValue[1]);
         Inventory.sThree();
         Inventory.UseItem();
+        Inventory.UseItem();
+        Assert.Equal(12, Inventory.items[1]);
         Inventory.sFour();
         Inventory.UseItem();
         Inventory.sFive();
@@ -58,6 +64,16 @@ public class InventoryTests : Game
         Assert.Equal(12, Player.defense);
         Assert.Equal("Defense: 12", Text("DefenseText"));
         Assert.Equal("Gold: 7", Text("GoldText"));
+        SaveAndLoad();
+        Inventory.sThree();
+        Inventory.UseItem();
+        Assert.Equal(-4, Inventory.items[2]);
+        Assert.Equal(60, Inventory.itemsValue[2]);
+        Put(5, -31, "Fire Crystal", 0, 0, 40);
+        Inventory.sSix();
+        Inventory.UseItem();
+        Assert.Equal("Lightning Crystal", Inventory.itemsName[5]);
+        Assert.Equal(60, Inventory.itemsValue[5]);
     }
 
     [Fact]
@@ -77,6 +93,20 @@ public class InventoryTests : Game
         Assert.Equal(-3, Inventory.item2);
         Host.Run(1);
         Assert.Equal(5, Player.defense);
+    }
+
+    [Fact]
+    public void Inventory_armour_from_a_quick_slot_with_none_worn_leaves_the_slot_empty()
+    {
+        NewGame("Human", "Mage");
+        Inventory.item1 = -11;
+        Inventory.item2 = -21;
+        Inventory.UseItem1();
+        Inventory.UseItem2();
+        Assert.Equal(0, Inventory.item1);
+        Assert.Equal(0, Inventory.item2);
+        Host.Run(1);
+        Assert.Equal(2, Player.defense);
     }
 
     [Fact]
@@ -100,6 +130,12 @@ public class InventoryTests : Game
         Assert.Equal(1f, slot.color.r);
         Assert.Equal(0f, slot.color.g);
         Assert.Equal("Sword\n/Value: 30\n/Damage: 1\n/Crit. Chance: 5\n/Ench. Pts: 2", Text("Slot1Tooltip"));
+        Put(0, 3, "Health Potion", 12, 5, 30);
+        Host.Run(1);
+        Assert.Equal("Health Potion\n/Value: 30\n/Damage: 0\n/Crit. Chance: 0\n/Ench. Pts: 5", Text("Slot1Tooltip"));
+        Put(0, 12, "Battle Axe", 0, 0, 35);
+        Host.Run(1);
+        Assert.Equal("Battle Axe\n/Value: 35\n/Damage: 3\n/Crit. Chance: 7\n/Ench. Pts: 0", Text("Slot1Tooltip"));
         Assert.Equal("Inv", Find("Slot2").GetComponent<Image>().sprite.name);
         Assert.Equal(" ", Text("Slot2Tooltip"));
         Find("PauseGame").GetComponent<PauseGame>().UnPause();

@@ -72,6 +72,22 @@ public class MenuTests : Game
     }
 
     [Fact]
+    public void CharacterCreation_the_sneak_and_the_archer_start_with_a_named_weapon_of_value()
+    {
+        Scenes.Open("CharacterCreation");
+        Scenes.Choose("Sneak");
+        Find("CreateCharacter").GetComponent<CreateCharacter>().Confirm();
+        Assert.Equal("Steel Spear", PlayerPrefs.GetString("weaponName"));
+        Assert.Equal(30, PlayerPrefs.GetInt("weaponValue"));
+        Assert.Equal("Leather Shirt", PlayerPrefs.GetString("chestPlateName"));
+        Scenes.Open("CharacterCreation");
+        Scenes.Choose("Archer");
+        Find("CreateCharacter").GetComponent<CreateCharacter>().Confirm();
+        Assert.Equal("Old Bow", PlayerPrefs.GetString("weaponName"));
+        Assert.Equal(35, PlayerPrefs.GetInt("weaponValue"));
+    }
+
+    [Fact]
     public void OpeningToGame_Continue_loads_MainGame()
     {
         NewGame();

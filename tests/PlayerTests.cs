@@ -53,13 +53,13 @@ public class PlayerTests : Game
         Host.Run(1);
         Assert.Equal(2, Player.lv);
         Assert.Equal(3, Player.xp);
-        Assert.Equal(3, Player.str);
-        Assert.Equal(13, Player.maxHp);
+        Assert.InRange(Player.str, 3, 4);
+        Assert.InRange(Player.maxHp, 13, 14);
         Player.hp = 5;
         Player.mp = 50;
         Player.strTime = 1f;
         Host.Run(1);
-        Assert.Equal(13, Player.mp);
+        Assert.Equal(Player.maxMp, Player.mp);
         Assert.Equal(5, Player.strBoost);
         Host.frameTime = 0.5f;
         Host.Run(15);
@@ -120,8 +120,13 @@ public class PlayerTests : Game
         Place(0f, 0f, -100f);
         Host.Run(1);
         Assert.False(Player.rain.activeSelf);
-        Player.weatherTime = 200f;
-        Host.Run(60);
+        for (int i = 0; i < 40 && !Player.rain.activeSelf; i++)
+        {
+            Player.weatherTime = 400f;
+            Host.Run(1);
+            Player.weatherTime = 200f;
+            Host.Run(1);
+        }
         Assert.True(Player.rain.activeSelf);
         Assert.True(Find("RainAudio").GetComponent<AudioSource>().isPlaying);
         Player.weatherTime = 400f;

@@ -161,6 +161,12 @@ public class QuestTests : Game
         Assert.Equal(1, Quests.quest9progress);
         Inventory.items[5] = 2;
         Host.Run(1);
+        Inventory.items[5] = 0;
+        Host.Run(1);
+        Talk.Option4();
+        Assert.Equal("No you don't! Go and get some!", Text("NPCText"));
+        Inventory.items[5] = 2;
+        Host.Run(1);
         Talk.Option4();
         Host.Run(1);
         Assert.Equal(15, Inventory.gold);

@@ -128,6 +128,9 @@ public class WorldTests : Game
         Assert.Equal(1f, Time.timeScale);
         Input.PressKey(KeyCode.P);
         Host.Run(1);
+        Input.PressKey(KeyCode.N);
+        Host.Run(1);
+        Assert.Equal(0f, Time.timeScale);
         Find("inputForCom").GetComponent<Text>().text = "Stonemire";
         pause.EnteredTeleportPoint();
         Assert.Equal(700f, Player.transform.position.x);
@@ -258,6 +261,8 @@ public class WorldTests : Game
         Assert.Equal(1.5f, pine.localScale.y);
         Assert.Equal(1.2f, pine.localScale.z);
         Assert.Equal(-20f, Find("Oak(Clone)").transform.position.x);
+        SaveAndLoad();
+        Assert.Equal(-10f, Find("Pine(Clone)").transform.position.x);
     }
 
     [Fact]

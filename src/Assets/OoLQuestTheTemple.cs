@@ -89,7 +89,7 @@ public class OoLQuestTheTemple : MonoBehaviour {
 
 			}
 
-			if (progress != 3) {
+			if (progress != 3 && vase != null) {
 
 				vase.SetActive(false);
 

@@ -275,9 +275,8 @@ public class PlayerScript : MonoBehaviour {
 				chanceRain = Random.Range(1,100);
 				if(chanceRain > 50) {
 					isRaining = 1;
-					callOnceR = 1;
 				}
-				
+				callOnceR = 1;
 			}
 
 			if(weatherTime > 400) {
@@ -364,13 +363,13 @@ public class PlayerScript : MonoBehaviour {
 			xp -= lv * 50;
 			print("LEVELED UP");
 
-			str += Random.Range(1, 2);
-			dex += Random.Range(1, 2);
-			pow += Random.Range(1, 2);
-			speed += Random.Range(1, 2);
-			vit += Random.Range(1, 2);
-			wil += Random.Range(1, 2);
-			luck += Random.Range(1, 2);
+			str += Random.Range(1, 3);
+			dex += Random.Range(1, 3);
+			pow += Random.Range(1, 3);
+			speed += Random.Range(1, 3);
+			vit += Random.Range(1, 3);
+			wil += Random.Range(1, 3);
+			luck += Random.Range(1, 3);
 
 			lv += 1;
 

@@ -41,6 +41,7 @@ public class QuestAlchemyFetchQuest : MonoBehaviour {
 		if (progress == 1) {
 			gameObject.GetComponent<DialogueForNPC>().playerDialogue[3] = "I got the Dust";
 			
+			check = false;
 			for (int i = 0; i < 20; i++) {
 				
 				

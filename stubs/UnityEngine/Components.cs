@@ -88,6 +88,7 @@ namespace UnityEngine
     public class TerrainData : Object
     {
         public TreeInstance[] treeInstances = new TreeInstance[0];
+        public Vector3 size;
     }
 
     public struct TreeInstance

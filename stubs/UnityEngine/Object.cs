@@ -35,6 +35,14 @@ namespace UnityEngine
             return copy as T;
         }
 
+        // Copies an asset, such as a TerrainData, so that changes to the copy leave the asset as it was.
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            T copy = (T)original.MemberwiseClone();
+            copy.name = original.name + "(Clone)";
+            return copy;
+        }
+
         // A destroyed object equals null, as in Unity.
         public static bool operator ==(Object a, Object b)
         {
@@ -75,7 +83,12 @@ namespace UnityEngine
         public bool active { get { return self; } }
         public bool activeInHierarchy { get { return self && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
-        public void SetActive(bool value) { self = value; }
+        // A destroyed object can't be used any more, as in Unity.
+        public void SetActive(bool value)
+        {
+            if (destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
+            self = value;
+        }
 
         public static GameObject Find(string name)
         {
@@ -161,6 +174,11 @@ namespace UnityEngine
             foreach (GameObject go in all.ToArray()) go.Remove();
             Host.toDestroy.Clear();
         }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     public class Component : Object

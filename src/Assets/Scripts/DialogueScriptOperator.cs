@@ -404,6 +404,9 @@ public class DialogueScriptOperator : MonoBehaviour {
 
 	public void BuyItem () {
 		//Controls buying items
+		if (selection == 0) {
+			return;
+		}
 			selection--;
 			int value = items [selection];
 			int value2 = itemsEnch [selection];
@@ -411,7 +414,7 @@ public class DialogueScriptOperator : MonoBehaviour {
 			int value4 = itemsValue [selection];
 			string name = itemsName [selection];
 			g = gameObject.GetComponent<InventoryScript> ().gold;
-			if (g >= value4) {
+			if (g >= value4 + Mathf.RoundToInt(value4 * (valueMod / 100))) {
 				for (int i = 0; i < 20; i++) {
 					if (gameObject.GetComponent<InventoryScript> ().items [i] == 0) {
 						gameObject.GetComponent<InventoryScript> ().items [i] = value;
@@ -437,6 +440,9 @@ public class DialogueScriptOperator : MonoBehaviour {
 	}
 
 	public void SellItem () {
+		if (selection == 0) {
+			return;
+		}
 		selection--;
 			int v = gameObject.GetComponent<InventoryScript> ().itemsValue [selection];
 		float x = 0;

@@ -85,8 +85,8 @@ public class Enemy_Script : MonoBehaviour
            
             if (hp <= 0)
             {
-                player.GetComponent<PlayerScript>().xp += Random.Range(xpGive - 1, xpGive+1);
-                player.GetComponent<InventoryScript>().gold += Random.Range(goldGive - 1, goldGive + 1);
+                player.GetComponent<PlayerScript>().xp += Random.Range(xpGive - 1, xpGive+2);
+                player.GetComponent<InventoryScript>().gold += Random.Range(goldGive - 1, goldGive + 2);
 
                 int playerLuck = player.GetComponent<PlayerScript>().luck;
                 genChance = Random.Range(0.1f, 100) ;
@@ -217,7 +217,6 @@ public class Enemy_Script : MonoBehaviour
                 getRandRot = false;
 
                 rb.MovePosition(transform.position + transform.forward * Time.deltaTime * speed);
-                animateTime += Time.deltaTime;
                 MoveAnimation();
                 isInRange = true;
                 animCheck = false;
@@ -463,21 +462,18 @@ public class Enemy_Script : MonoBehaviour
 
 
 
-        //check if item 1 (quickSpot1) is empty
-        if (f1 == 0)
+        //the loot goes into the first empty inventory slot
+        for (int i = 0; i < 20; i++)
         {
-            for (int i = 0; i < 20; i++)
+            if (GameObject.Find("PLAYER").GetComponent<InventoryScript>().items[i] == 0)
             {
-                if (GameObject.Find("PLAYER").GetComponent<InventoryScript>().items[i] == 0)
-                {
-                    GameObject.Find("PLAYER").GetComponent<InventoryScript>().items[i] = loot;
-                    GameObject.Find("PLAYER").GetComponent<InventoryScript>().itemsName[i] = itemName;
-                    GameObject.Find("PLAYER").GetComponent<InventoryScript>().itemsEnch[i] = itemEnch;
-                    GameObject.Find("PLAYER").GetComponent<InventoryScript>().itemsEnchPt[i] = itemEnchPt;
-                    GameObject.Find("PLAYER").GetComponent<InventoryScript>().itemsValue[i] = itemValue;
+                GameObject.Find("PLAYER").GetComponent<InventoryScript>().items[i] = loot;
+                GameObject.Find("PLAYER").GetComponent<InventoryScript>().itemsName[i] = itemName;
+                GameObject.Find("PLAYER").GetComponent<InventoryScript>().itemsEnch[i] = itemEnch;
+                GameObject.Find("PLAYER").GetComponent<InventoryScript>().itemsEnchPt[i] = itemEnchPt;
+                GameObject.Find("PLAYER").GetComponent<InventoryScript>().itemsValue[i] = itemValue;
 
-                    break;
-                }
+                break;
             }
         }
     }

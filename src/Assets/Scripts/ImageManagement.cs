@@ -54,15 +54,8 @@ public class ImageManagement : MonoBehaviour
 
 
 
-        if (selectionItem != 0)
-        {
-            text.GetComponent<Text>().text = name + "\n/Value: " + value  + "\n/Damage: " + dmg + "\n/Crit. Chance: " + crit + "\n/Ench. Pts: " + enchPt;
-        }
-
-        else
-        {
-            text.GetComponent<Text>().text = " ";
-        }
+        dmg = 0;
+        crit = 0;
 
         if (selectionItem == 1)
         {
@@ -313,6 +306,16 @@ public class ImageManagement : MonoBehaviour
         else
         {
             GetComponent<Image>().sprite = Resources.Load("Inv", typeof(Sprite)) as Sprite;
+        }
+
+        if (selectionItem != 0)
+        {
+            text.GetComponent<Text>().text = name + "\n/Value: " + value  + "\n/Damage: " + dmg + "\n/Crit. Chance: " + crit + "\n/Ench. Pts: " + enchPt;
+        }
+
+        else
+        {
+            text.GetComponent<Text>().text = " ";
         }
 
 

@@ -192,7 +192,7 @@ public class NPC_Runner : MonoBehaviour {
     
     private void GetNewEnemy()
     {
-        chance = Random.Range(0.1f, 1);
+        chance = Random.Range(0f, 1);
         if (location == 0)
         {
             if (chance < 0.63)

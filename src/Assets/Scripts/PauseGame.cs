@@ -72,6 +72,7 @@ public class PauseGame : MonoBehaviour {
             {
                 Time.timeScale = 1;
                 arialCam.SetActive(false);
+                thing = false;
             }
 
 		}
@@ -86,7 +87,10 @@ public class PauseGame : MonoBehaviour {
         string teleString = GameObject.Find("inputForCom").GetComponent<Text>().text;
         GameObject player = GameObject.Find("PLAYER");
         GameObject tpTargetBob = GameObject.Find(teleString);
-        player.transform.position = tpTargetBob.transform.position;
+        if (tpTargetBob != null)
+        {
+            player.transform.position = tpTargetBob.transform.position;
+        }
     }
     public void ItemValueListOpen()
     {

@@ -67,11 +67,13 @@ public class RunTutorial : MonoBehaviour
                         else 
                         {
                             tutorialText.GetComponent<Text>().text = " ";
+                            background.SetActive(false);
                         }
                     }
                     else 
                     {
                         tutorialText.GetComponent<Text>().text = " ";
+                        background.SetActive(false);
                     }
                 }
                 else 

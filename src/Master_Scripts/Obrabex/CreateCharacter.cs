@@ -151,6 +151,9 @@ public class CreateCharacter : MonoBehaviour {
 			wil += 2;
 			str +=2;
 			weaponID = 4;
+			weaponValue = 30;
+			weaponName = "Steel Spear";
+			helmName = "Leather Hood"; chestPlateName = "Leather Shirt"; greavesName = "Leather Pants"; 
 			helm = 1;
 			chestPlate = 1; 
 			greaves = 1; 
@@ -159,6 +162,8 @@ public class CreateCharacter : MonoBehaviour {
 			dex += 2;
 			str +=2 ;
 			weaponID = 11;
+			weaponValue = 35;
+			weaponName = "Old Bow";
 		}
 		//classes
 		

@@ -66,11 +66,16 @@ public class InventoryScript : MonoBehaviour {
 		item5 = PlayerPrefs.GetInt("item5");
 
 		spellID = PlayerPrefs.GetInt("spellID");
+		spellValue = PlayerPrefs.GetInt("spellValue");
+		spellName = PlayerPrefs.GetString("spellName");
 		helm = PlayerPrefs.GetInt("helm");
+		helmValue = PlayerPrefs.GetInt("helmValue");
 		helmName = PlayerPrefs.GetString("helmName");
 		chestPlate = PlayerPrefs.GetInt("chestPlate");
+		chestPlateValue = PlayerPrefs.GetInt("chestPlateValue");
 		chestPlateName = PlayerPrefs.GetString("chestPlateName");
 		greaves = PlayerPrefs.GetInt("greaves");
+		greavesValue = PlayerPrefs.GetInt("greavesValue");
 		greavesName = PlayerPrefs.GetString("greavesName");
 		gold = PlayerPrefs.GetInt("gold");
 
@@ -199,7 +204,12 @@ public class InventoryScript : MonoBehaviour {
 		PlayerPrefs.SetInt("chestPlate", chestPlate);
 		PlayerPrefs.SetInt("greaves", greaves);
 		PlayerPrefs.SetInt("gold", gold);
+		PlayerPrefs.SetInt("spellValue", spellValue);
+		PlayerPrefs.SetInt("helmValue", helmValue);
+		PlayerPrefs.SetInt("chestPlateValue", chestPlateValue);
+		PlayerPrefs.SetInt("greavesValue", greavesValue);
 
+		PlayerPrefs.SetString("spellName", spellName);
 		PlayerPrefs.SetString("helmName", helmName);
 		PlayerPrefs.SetString("chestPlateName", chestPlateName);
 		PlayerPrefs.SetString("greavesName", greavesName);
@@ -209,6 +219,9 @@ public class InventoryScript : MonoBehaviour {
 	}
 
 	public void UseItem(){
+		if(selection == 0){
+			return;
+		}
 		selection--;
 		int UItem = items[selection];
 		string UItemName = itemsName[selection];
@@ -217,22 +230,32 @@ public class InventoryScript : MonoBehaviour {
 		int UItemValue = itemsValue[selection];
 		if(UItemEnch == 12){
 			items[selection] = 0;
+			itemsEnch[selection] = 0;
+			itemsValue[selection] = 0;
 			this.gameObject.GetComponent<PlayerScript>().hp = this.gameObject.GetComponent<PlayerScript>().hp + UItemEnchPt;
 		}
 		else if(UItemEnch == 13){
 			items[selection] = 0;
+			itemsEnch[selection] = 0;
+			itemsValue[selection] = 0;
 			this.gameObject.GetComponent<PlayerScript>().mp = this.gameObject.GetComponent<PlayerScript>().mp + UItemEnchPt;
 		}
 		else if(UItemEnch == 14){
 			items[selection] = 0;
+			itemsEnch[selection] = 0;
+			itemsValue[selection] = 0;
 			this.gameObject.GetComponent<PlayerScript>().sp = this.gameObject.GetComponent<PlayerScript>().sp + UItemEnchPt;
 		}
 		else if(UItemEnch == 15){
 			items[selection] = 0;
+			itemsEnch[selection] = 0;
+			itemsValue[selection] = 0;
 			this.gameObject.GetComponent<PlayerScript>().xp = this.gameObject.GetComponent<PlayerScript>().xp + UItemEnchPt;
 		}
 		else if(UItemEnch == 16){
 			items[selection] = 0;
+			itemsEnch[selection] = 0;
+			itemsValue[selection] = 0;
 			this.gameObject.GetComponent<PlayerScript>().strTime = this.gameObject.GetComponent<PlayerScript>().strTime + UItemEnchPt;
 		}
 
@@ -303,6 +326,7 @@ public class InventoryScript : MonoBehaviour {
 			itemsName[selection] = spellName;
 			spellName = UItemName;
 		}
+		selection = 0;
 	}
 
 	public void sOne(){
@@ -391,17 +415,32 @@ public class InventoryScript : MonoBehaviour {
 		}
 		else if(item1 < -10 && item1 >= -20){
 			temp = item1;
-			item1 = (chestPlate + 10) * -1;
+			if(chestPlate != 0){
+				item1 = (chestPlate + 10) * -1;
+			}
+			else{
+				item1 = 0;
+			}
 			chestPlate = temp * -1 - 10;
 		}
 		else if(item1 < -20 && item1 >= -30){
 			temp = item1;
-			item1 = (greaves + 20) * -1;
+			if(greaves != 0){
+				item1 = (greaves + 20) * -1;
+			}
+			else{
+				item1 = 0;
+			}
 			greaves =  temp * -1 - 20;
 		}
 		else if(item1 < -30 && item1 >= -40){
 			temp = item1;
-			item1 = (spellID + 30) * -1;
+			if(spellID != 0){
+				item1 = (spellID + 30) * -1;
+			}
+			else{
+				item1 = 0;
+			}
 			spellID = temp * -1 - 30;
 		}
 		else{
@@ -433,17 +472,32 @@ public class InventoryScript : MonoBehaviour {
 		}
 		else if(item2 < -10 && item2 >= -20){
 			temp = item2;
-			item2 = (chestPlate + 10) * -1;
+			if(chestPlate != 0){
+				item2 = (chestPlate + 10) * -1;
+			}
+			else{
+				item2 = 0;
+			}
 			chestPlate = temp * -1 - 10;
 		}
 		else if(item2 < -20 && item2 >= -30){
 			temp = item2;
-			item2 = (greaves + 20) * -1;
+			if(greaves != 0){
+				item2 = (greaves + 20) * -1;
+			}
+			else{
+				item2 = 0;
+			}
 			greaves =  temp * -1 - 20;
 		}
 		else if(item2 < -30 && item2 >= -40){
 			temp = item2;
-			item2 = (spellID + 30) * -1;
+			if(spellID != 0){
+				item2 = (spellID + 30) * -1;
+			}
+			else{
+				item2 = 0;
+			}
 			spellID = temp * -1 - 30;
 		}
 		else{
@@ -475,17 +529,32 @@ public class InventoryScript : MonoBehaviour {
 		}
 		else if(item3 < -10 && item3 >= -20){
 			temp = item3;
-			item3 = (chestPlate + 10) * -1;
+			if(chestPlate != 0){
+				item3 = (chestPlate + 10) * -1;
+			}
+			else{
+				item3 = 0;
+			}
 			chestPlate = temp * -1 - 10;
 		}
 		else if(item3 < -20 && item3 >= -30){
 			temp = item3;
-			item3 = (greaves + 20) * -1;
+			if(greaves != 0){
+				item3 = (greaves + 20) * -1;
+			}
+			else{
+				item3 = 0;
+			}
 			greaves =  temp * -1 - 20;
 		}
 		else if(item3 < -30 && item3 >= -40){
 			temp = item3;
-			item3 = (spellID + 30) * -1;
+			if(spellID != 0){
+				item3 = (spellID + 30) * -1;
+			}
+			else{
+				item3 = 0;
+			}
 			spellID = temp * -1 - 30;
 		}
 		else{
@@ -517,17 +586,32 @@ public class InventoryScript : MonoBehaviour {
 		}
 		else if(item4 < -10 && item4 >= -20){
 			temp = item4;
-			item4 = (chestPlate + 10) * -1;
+			if(chestPlate != 0){
+				item4 = (chestPlate + 10) * -1;
+			}
+			else{
+				item4 = 0;
+			}
 			chestPlate = temp * -1 - 10;
 		}
 		else if(item4 < -20 && item4 >= -30){
 			temp = item4;
-			item4 = (greaves + 20) * -1;
+			if(greaves != 0){
+				item4 = (greaves + 20) * -1;
+			}
+			else{
+				item4 = 0;
+			}
 			greaves =  temp * -1 - 20;
 		}
 		else if(item4 < -30 && item4 >= -40){
 			temp = item4;
-			item4 = (spellID + 30) * -1;
+			if(spellID != 0){
+				item4 = (spellID + 30) * -1;
+			}
+			else{
+				item4 = 0;
+			}
 			spellID = temp * -1 - 30;
 		}
 		else{
@@ -560,17 +644,32 @@ public class InventoryScript : MonoBehaviour {
 		}
 		else if(item5 < -10 && item5 >= -20){
 			temp = item5;
-			item5 = (chestPlate + 10) * -1;
+			if(chestPlate != 0){
+				item5 = (chestPlate + 10) * -1;
+			}
+			else{
+				item5 = 0;
+			}
 			chestPlate = temp * -1 - 10;
 		}
 		else if(item5 < -20 && item5 >= -30){
 			temp = item5;
-			item5 = (greaves + 20) * -1;
+			if(greaves != 0){
+				item5 = (greaves + 20) * -1;
+			}
+			else{
+				item5 = 0;
+			}
 			greaves =  temp * -1 - 20;
 		}
 		else if(item5 < -30 && item5 >= -40){
 			temp = item5;
-			item5 = (spellID + 30) * -1;
+			if(spellID != 0){
+				item5 = (spellID + 30) * -1;
+			}
+			else{
+				item5 = 0;
+			}
 			spellID = temp * -1 - 30;
 		}
 		else{

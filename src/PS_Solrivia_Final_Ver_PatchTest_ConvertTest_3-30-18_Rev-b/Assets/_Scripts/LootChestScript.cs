@@ -13,7 +13,7 @@ public class LootChestScript : MonoBehaviour {
 	private float timer;
 	// Use this for initialization
 	void Start () {
-		loot = PlayerPrefs.GetInt("loot" + name);
+		loot = PlayerPrefs.GetInt("loot" + name, loot);
 		hasLoot = PlayerPrefs.GetInt("hasLoot" + name);
 		timer = PlayerPrefs.GetFloat("timer" + name);
 	}
