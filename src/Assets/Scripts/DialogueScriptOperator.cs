@@ -413,8 +413,9 @@ public class DialogueScriptOperator : MonoBehaviour {
 			int value3 = itemsEnchPt [selection];
 			int value4 = itemsValue [selection];
 			string name = itemsName [selection];
+			int price = value4 + Mathf.RoundToInt(value4 * (valueMod / 100));
 			g = gameObject.GetComponent<InventoryScript> ().gold;
-			if (g >= value4 + Mathf.RoundToInt(value4 * (valueMod / 100))) {
+			if (g >= price) {
 				for (int i = 0; i < 20; i++) {
 					if (gameObject.GetComponent<InventoryScript> ().items [i] == 0) {
 						gameObject.GetComponent<InventoryScript> ().items [i] = value;
@@ -422,9 +423,7 @@ public class DialogueScriptOperator : MonoBehaviour {
 					gameObject.GetComponent<InventoryScript> ().itemsEnch [i] = itemsEnch [selection];
 					gameObject.GetComponent<InventoryScript> ().itemsEnchPt [i] = itemsEnchPt [selection];
 					gameObject.GetComponent<InventoryScript> ().itemsValue [i] = value4;
-					float a = 0f;
-					a = value4;
-					gameObject.GetComponent<InventoryScript> ().gold -= value4 + Mathf.RoundToInt(a * (valueMod / 100));
+					gameObject.GetComponent<InventoryScript> ().gold -= price;
 
 						break;
 					}

@@ -453,12 +453,6 @@ public class Enemy_Script : MonoBehaviour
 
     void GiveItem()
     {
-        int f1, f2, f3, f4, f5;
-        f1 = GameObject.Find("PLAYER").GetComponent<InventoryScript>().item1;
-        f2 = GameObject.Find("PLAYER").GetComponent<InventoryScript>().item2;
-        f3 = GameObject.Find("PLAYER").GetComponent<InventoryScript>().item3;
-        f4 = GameObject.Find("PLAYER").GetComponent<InventoryScript>().item4;
-        f5 = GameObject.Find("PLAYER").GetComponent<InventoryScript>().item5;
 
 
 

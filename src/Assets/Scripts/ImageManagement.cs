@@ -60,7 +60,6 @@ public class ImageManagement : MonoBehaviour
         if (selectionItem == 1)
         {
             GetComponent<Image>().sprite = Resources.Load("GOLDBRICK", typeof(Sprite)) as Sprite;
-            dmg = 0;
         }
 
         else if (selectionItem == 2)
@@ -101,7 +100,6 @@ public class ImageManagement : MonoBehaviour
         else if (selectionItem == 9)
         {
             GetComponent<Image>().sprite = Resources.Load("INGOT", typeof(Sprite)) as Sprite;
-            dmg = 0;
         }
 
         else if (selectionItem == 10)
