@@ -16,9 +16,10 @@ public class EnemyTests : Game
         Host.Run(1);
         Assert.Equal(0.04f, Vector3.Distance(at, orc.transform.position), 3);
         Place(150f, 0f, -145f);
+        at = orc.transform.position;
         Host.Run(1);
         Assert.True(enemy.move1.activeSelf);
-        Assert.True(orc.transform.position.z > -150f);
+        Assert.True(orc.transform.position.z > at.z);
         Place(150f, 0f, orc.transform.position.z + 1f);
         Host.Run(52);
         Assert.True(enemy.attackBox.activeSelf);
