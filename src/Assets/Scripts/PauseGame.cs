@@ -86,10 +86,10 @@ public class PauseGame : MonoBehaviour {
     {
         string teleString = GameObject.Find("inputForCom").GetComponent<Text>().text;
         GameObject player = GameObject.Find("PLAYER");
-        GameObject tpTargetBob = GameObject.Find(teleString);
-        if (tpTargetBob != null)
+        GameObject tpTarget = GameObject.Find(teleString);
+        if (tpTarget != null)
         {
-            player.transform.position = tpTargetBob.transform.position;
+            player.transform.position = tpTarget.transform.position;
         }
     }
     public void ItemValueListOpen()
