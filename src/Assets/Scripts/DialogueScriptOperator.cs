@@ -408,32 +408,25 @@ public class DialogueScriptOperator : MonoBehaviour {
 			return;
 		}
 			selection--;
-			int value = items [selection];
-			int value2 = itemsEnch [selection];
-			int value3 = itemsEnchPt [selection];
-			int value4 = itemsValue [selection];
-			string name = itemsName [selection];
-			int price = value4 + Mathf.RoundToInt(value4 * (valueMod / 100));
+			int item = items [selection];
+			int itemValue = itemsValue [selection];
+			string itemName = itemsName [selection];
+			int price = itemValue + Mathf.RoundToInt(itemValue * (valueMod / 100));
 			g = gameObject.GetComponent<InventoryScript> ().gold;
 			if (g >= price) {
 				for (int i = 0; i < 20; i++) {
 					if (gameObject.GetComponent<InventoryScript> ().items [i] == 0) {
-						gameObject.GetComponent<InventoryScript> ().items [i] = value;
-					gameObject.GetComponent<InventoryScript> ().itemsName [i] = name;
+						gameObject.GetComponent<InventoryScript> ().items [i] = item;
+					gameObject.GetComponent<InventoryScript> ().itemsName [i] = itemName;
 					gameObject.GetComponent<InventoryScript> ().itemsEnch [i] = itemsEnch [selection];
 					gameObject.GetComponent<InventoryScript> ().itemsEnchPt [i] = itemsEnchPt [selection];
-					gameObject.GetComponent<InventoryScript> ().itemsValue [i] = value4;
+					gameObject.GetComponent<InventoryScript> ().itemsValue [i] = itemValue;
 					gameObject.GetComponent<InventoryScript> ().gold -= price;
 
 						break;
 					}
 				}
 			}
-		value = 0;
-		value2 = 0;
-		value3 = 0;
-		value4 = 0;
-		name = " ";
 		selection = 0;
 
 	}
@@ -444,15 +437,12 @@ public class DialogueScriptOperator : MonoBehaviour {
 		}
 		selection--;
 			int v = gameObject.GetComponent<InventoryScript> ().itemsValue [selection];
-		float x = 0;
-		x = v;
-		gameObject.GetComponent<InventoryScript> ().gold += v - Mathf.RoundToInt(x * (valueMod / 100));
+		gameObject.GetComponent<InventoryScript> ().gold += v - Mathf.RoundToInt(v * (valueMod / 100));
 		gameObject.GetComponent<InventoryScript> ().items [selection] = 0;
 		gameObject.GetComponent<InventoryScript> ().itemsValue [selection] = 0;
 		gameObject.GetComponent<InventoryScript> ().itemsEnch [selection] = 0;
 		gameObject.GetComponent<InventoryScript> ().itemsEnchPt [selection] = 0;
 		gameObject.GetComponent<InventoryScript> ().itemsName [selection] = " ";
-		v = 0;
 		selection = 0;
 	}
 
