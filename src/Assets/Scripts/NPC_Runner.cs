@@ -130,7 +130,7 @@ public class NPC_Runner : MonoBehaviour {
             }
             if (!noEnemy)
             {
-                clone = Instantiate(selectedEnemy, transform.position, transform.rotation) as GameObject;
+                clone = Instantiate(selectedEnemy, transform.position, transform.rotation);
                 clone.transform.position = new Vector3(x, y, z);
                 clone.SetActive(true);
                 currentNPC = clone;
@@ -141,7 +141,7 @@ public class NPC_Runner : MonoBehaviour {
         {
             GetNewEnemy();
             
-            clone = Instantiate(selectedEnemy, transform.position, transform.rotation) as GameObject;
+            clone = Instantiate(selectedEnemy, transform.position, transform.rotation);
             clone.SetActive(true);
             currentNPC = clone;
             print(id);
@@ -166,7 +166,7 @@ public class NPC_Runner : MonoBehaviour {
             {
                 GetNewEnemy();
                 deadTime = 0;
-                clone = Instantiate(selectedEnemy, transform.position, transform.rotation) as GameObject;
+                clone = Instantiate(selectedEnemy, transform.position, transform.rotation);
                 clone.SetActive(true);
                 currentNPC = clone;
             }
@@ -178,7 +178,7 @@ public class NPC_Runner : MonoBehaviour {
             {
                 Destroy(currentNPC);
                 GetNewEnemy();
-                clone = Instantiate(selectedEnemy, transform.position, transform.rotation) as GameObject;
+                clone = Instantiate(selectedEnemy, transform.position, transform.rotation);
                 clone.SetActive(true);
                 currentNPC = clone;
                 resetTime = 0;

@@ -353,7 +353,7 @@ public class AttackScript : MonoBehaviour
         float spell1 = Input.GetAxis("Spell1");
 
         if(spell1 > 0.1 && m >= spellCost && !usedSpell && spellObject != null){
-            GameObject clone = Instantiate(spellObject, transform.position, transform.rotation) as GameObject;
+            GameObject clone = Instantiate(spellObject, transform.position, transform.rotation);
             rig = clone.GetComponent<Rigidbody>();
             rig.velocity = transform.TransformDirection(Vector3.forward * 5);
             clone.SetActive(true);
@@ -544,7 +544,7 @@ public class AttackScript : MonoBehaviour
 
         if(aV || aL || aR || aD){
             if(isBow && !bowCoolDown){
-                GameObject clone = Instantiate(weaponFrame[1], transform.position, transform.rotation) as GameObject;
+                GameObject clone = Instantiate(weaponFrame[1], transform.position, transform.rotation);
                 weaponFrame[2].SetActive(false);
                 clone.transform.position = new Vector3(clone.transform.position.x, clone.transform.position.y - 0.1079493f, clone.transform.position.z);
                 rig = clone.GetComponent<Rigidbody>();
