@@ -34,17 +34,15 @@ public class NPC_Runner : MonoBehaviour {
     private int hp;
     public float chance;
     private float x,y,z;
-    private string namePlaceHolder;
     public bool noEnemy;
     private float distTime, dist;
 
 
     void Start () {
-		namePlaceHolder = this.gameObject.name;
         newGame = PlayerPrefs.GetInt("newGame");
         deadTime = PlayerPrefs.GetFloat("deadTime" + this.gameObject.name);
         resetTime = PlayerPrefs.GetFloat("resetTime" + this.gameObject.name);
-        id = PlayerPrefs.GetInt("id" + namePlaceHolder);
+        id = PlayerPrefs.GetInt("id" + this.gameObject.name);
         playerLevel = player.GetComponent<PlayerScript>().lv;
         if (newGame == 0)
         {
